@@ -32,7 +32,7 @@ namespace 测试程序
 
         private bool scan_down;
         private readonly ushort[] UCS2_Big_Auto = new ushort[80000];
-        private readonly ushort[] GB2312_table = new ushort[65535];
+        private readonly ushort[] GB2312_table = new ushort[65536];
         private ushort[] user_table = new ushort[9600];
 
         public struct GB2312
@@ -779,7 +779,7 @@ namespace 测试程序
 
                     if (cmd_chars[i] == "-rp")
                     {
-                        comboBox_Replace.SelectedIndex = Convert.ToInt16(cmd_chars[i + 1],16);
+                        comboBox_Replace.SelectedIndex = Convert.ToInt32(cmd_chars[i + 1],16);
                     }
 
                     if (cmd_chars[i] == "-fs")
@@ -900,6 +900,8 @@ namespace 测试程序
             {
                 var sf1 = new SaveFile();
                 sf1.ParseCSVData(listView1, cmd_info.font_path, _fontLibrary);
+                user_table = _fontLibrary.GetUnicodes();
+                user_info.user_len = user_table.Length;
                 button5_Click(null, null);
             }
         }
@@ -2139,8 +2141,6 @@ namespace 测试程序
             string ischeck = "未扫描  ";
             if (scan_down)
             {
-                // Ucode indexes GB2312_table, which holds 65535 entries, so 0xFFFF is out of
-                // range.
                 if (GB2312_table[Ucode] == 0x01 && Ucode!=0x3000)
                 {
                     x_offset = bitmapinfo.x_offset-gb2312_xoffset;
@@ -3758,7 +3758,7 @@ namespace 测试程序
             int ptr = 0;
             foreach (var ext in externs)
             {
-                comboBox_Font_text.Items.Add(ext);
+                comboBox_Font_text.Items.Add(@".\" + Path.GetFileName(ext));
                 externFontPath[ptr++] = Path.GetFullPath(ext);
             }
 
@@ -4439,17 +4439,17 @@ namespace 测试程序
                 if (box_idx == 0)
                 {
                     subitem_temp = (ListViewItem.ListViewSubItem) listView1.Items[item_idx].SubItems[box_idx + 2];
-                    item2 = Convert.ToInt16(str, 16);
+                    item2 = Convert.ToInt32(str, 16);
 
-                    item1 = Convert.ToInt16(subitem_temp.Text, 16);
+                    item1 = Convert.ToInt32(subitem_temp.Text, 16);
                 }
                 else if (box_idx == 1)
                 {
                     subitem_temp = (ListViewItem.ListViewSubItem) listView1.Items[item_idx].SubItems[box_idx];
 
-                    item2 = Convert.ToInt16(subitem_temp.Text, 16);
+                    item2 = Convert.ToInt32(subitem_temp.Text, 16);
 
-                    item1 = Convert.ToInt16(str, 16);
+                    item1 = Convert.ToInt32(str, 16);
                 }
 
                 if (item1 < item2)
@@ -4527,7 +4527,7 @@ namespace 测试程序
                             {
                                 string end_index = listView1.Items[item_idx].SubItems[1].Text;
                                 int index = _fontLibrary.IndexOf(end_index);
-                                if (box_idx ==3 )
+                                if (box_idx == 4)
                                 {
                                      _fontLibrary[index].FontSize = (int)numericUpDown.Value;
                                 }else
@@ -4588,7 +4588,7 @@ namespace 测试程序
                                 select s).ToArray();
                             foreach (var ext in externs)
                             {
-                                comboBox.Items.Add(ext);
+                                comboBox.Items.Add(@".\" + Path.GetFileName(ext));
                             }
 
                             box = comboBox;
