@@ -1,0 +1,56 @@
+using System.IO;
+using System.Text;
+using Xunit;
+using static PriroDex.Tests.WindowProcess;
+
+namespace PriroDex.Tests
+{
+    public class CommandLineTests
+    {
+        [Fact]
+        public void CommandLineLoadsTheListScansAndExports()
+        {
+            File.WriteAllText(Path.Combine(Folder, "custom.txt"), "遥控器\r\nABC", Encoding.UTF8);
+            File.WriteAllLines(Path.Combine(Folder, "cli.csv"), new[]
+            {
+                "ASCII,英文数字,/,DejaVu Sans,12,0,65",
+                "UNICODE,0x4E00,0x4E0F,WenQuanYi Zen Hei,16,0,65",
+                "自定义,custom,/,WenQuanYi Zen Hei,24,0,65," + Path.Combine(Folder, "custom.txt"),
+            }, Encoding.UTF8);
+            File.Delete(Path.Combine(Folder, "cli.bin"));
+
+            Command("-s cli.csv -o cli.bin -a 0 -rp FFFD");
+
+            var font = new FontFile(File.ReadAllBytes(Path.Combine(Folder, "cli.bin")));
+            Assert.Equal("FONT", Encoding.ASCII.GetString(font.Bytes, 0, 4));
+            Assert.Equal((uint) font.Bytes.Length, font.UInt32(4));
+            Assert.Equal(0x40, font.Bytes[8]);
+            Assert.Equal(1, font.BitsPerPixel);
+            // 遥 0x9065, 控 0x63A7 and 器 0x5668 lie too far apart to share an area.
+            Assert.Equal(new[] {0x20, 0x7F, 0x4E00, 0x4E0F, 0x5668, 0x5668, 0x63A7, 0x63A7, 0x9065, 0x9065},
+                new[]
+                {
+                    font.AreaStart(0), font.AreaEnd(0), font.AreaStart(1), font.AreaEnd(1), font.AreaStart(2),
+                    font.AreaEnd(2), font.AreaStart(3), font.AreaEnd(3), font.AreaStart(4), font.AreaEnd(4)
+                });
+            Assert.NotNull(font.Glyph(0x7F));
+            Assert.NotNull(font.Glyph(0x9065));
+            // A custom library's codes take its size, before the ASCII row's.
+            Assert.True(font.Glyph('A')[3] > font.Glyph('H')[3]);
+        }
+
+        [Fact]
+        public void AdvanceOptionWritesFreeTypeAdvance()
+        {
+            CopySystemFont("lohit-devanagari/Lohit-Devanagari.ttf");
+            File.WriteAllLines(Path.Combine(Folder, "adv.csv"), new[] {@"UNICODE,0x0915,0x0915,.\Lohit-Devanagari.ttf,24,0,65"},
+                Encoding.UTF8);
+            File.Delete(Path.Combine(Folder, "adv.bin"));
+
+            Command("-s adv.csv -o adv.bin -adv 1");
+
+            byte[] glyph = new FontFile(File.ReadAllBytes(Path.Combine(Folder, "adv.bin"))).Glyph(0x0915);
+            Assert.InRange(glyph[4], 1, glyph[2]);
+        }
+    }
+}
