@@ -42,8 +42,7 @@ namespace PriroDex.Tests
         [Fact]
         public void AdvanceOptionWritesFreeTypeAdvance()
         {
-            CopySystemFont("lohit-devanagari/Lohit-Devanagari.ttf");
-            File.WriteAllLines(Path.Combine(Folder, "adv.csv"), new[] {@"UNICODE,0x0915,0x0915,.\Lohit-Devanagari.ttf,24,0,65"},
+            File.WriteAllLines(Path.Combine(Folder, "adv.csv"), new[] {"UNICODE,0x0915,0x0915," + LohitPath + ",24,0,65"},
                 Encoding.UTF8);
             File.Delete(Path.Combine(Folder, "adv.bin"));
 
