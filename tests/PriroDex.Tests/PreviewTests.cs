@@ -127,12 +127,19 @@ namespace PriroDex.Tests
         }
 
         [Fact]
-        public void PreviewOfTheLastCodeAfterAScan() => Run("PreviewTests.LastCodeAfterScan");
+        public void ARangeReachingTheLastCodeScansExportsAndPreviews() => Run("PreviewTests.LastCode");
 
-        private static void LastCodeAfterScan(Form form)
+        private static void LastCode(Form form)
         {
-            Click(form, "button7");
-            ScanAndExport(form);
+            Find<ComboBox>(form, "comboBox_Font_text").Text = "WenQuanYi Zen Hei";
+            foreach (int[] range in new[] {new[] {0x4E00, 0x4E00}, new[] {0xFFFD, 0xFFFF}})
+            {
+                Find<ComboBox>(form, "Area_start").SelectedIndex = range[0];
+                Find<ComboBox>(form, "Area_end").SelectedIndex = range[1];
+                Click(form, "button4");
+            }
+
+            Assert.NotNull(ScanAndExport(form).Glyph(0xFFFF));
             Assert.Contains("已扫描", Preview(form, 0xFFFF));
         }
     }

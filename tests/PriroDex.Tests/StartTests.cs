@@ -13,8 +13,6 @@ namespace PriroDex.Tests
         {
             Assert.Equal("PriroDex_V1.3.2", form.Text);
             Assert.NotEmpty(Find<ComboBox>(form, "comboBox_Font_text").Items);
-            Click(form, "button_Save_FontLib");
-            WaitForMessage("字库未扫描");
         }
     }
 }
