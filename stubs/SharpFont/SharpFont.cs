@@ -20,7 +20,6 @@ namespace SharpFont
 
     public enum RenderMode
     {
-        Normal = 0,
         Lcd = 3,
     }
 
@@ -203,7 +202,6 @@ namespace SharpFont
 
     public class FTBitmap
     {
-        private const byte PixelModeGray = 2;
         private const byte PixelModeLcd = 5;
 
         private readonly IntPtr bitmap;
@@ -214,8 +212,8 @@ namespace SharpFont
         }
 
         /// <summary>
-        /// White ink on black. A grey render gives each pixel its coverage; an LCD render gives each
-        /// pixel its three coverage values as red, green and blue.
+        /// White ink on black: each pixel of the LCD render takes its three coverage values as red,
+        /// green and blue.
         /// </summary>
         public Bitmap ToGdipBitmap()
         {
@@ -225,23 +223,19 @@ namespace SharpFont
             IntPtr buffer = Marshal.ReadIntPtr(bitmap, 16);
             byte pixelMode = Marshal.ReadByte(bitmap, 26);
 
-            int channels = pixelMode == PixelModeLcd ? 3 : 1;
-            int step = channels / 3; // red, green and blue lie apart in an LCD render, together in a grey one
-            if (pixelMode != PixelModeGray && pixelMode != PixelModeLcd)
+            if (pixelMode != PixelModeLcd)
             {
                 throw new NotSupportedException("FreeType pixel mode " + pixelMode);
             }
 
-            Bitmap result = new Bitmap(width / channels, rows, PixelFormat.Format32bppArgb);
+            Bitmap result = new Bitmap(width / 3, rows, PixelFormat.Format32bppArgb);
             byte[] row = new byte[Math.Abs(pitch)];
             for (int y = 0; y < rows; y++)
             {
                 Marshal.Copy(buffer + y * pitch, row, 0, row.Length);
                 for (int x = 0; x < result.Width; x++)
                 {
-                    int i = x * channels;
-                    result.SetPixel(x, y,
-                        Color.FromArgb(255, row[i], row[i + step], row[i + 2 * step]));
+                    result.SetPixel(x, y, Color.FromArgb(255, row[3 * x], row[3 * x + 1], row[3 * x + 2]));
                 }
             }
 
