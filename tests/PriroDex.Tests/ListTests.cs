@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -75,7 +76,9 @@ namespace PriroDex.Tests
             path.Text = Path.Combine(Folder, "first.csv");
             Click(form, "ReLoad_button");
             var list = Find<ListView>(form, "listView1");
-            var rows = Enumerable.Range(0, list.Items.Count).Select(row => string.Join(",", Row(form, row))).ToArray();
+            Func<string[]> shownRows = () =>
+                Enumerable.Range(0, list.Items.Count).Select(row => string.Join(",", Row(form, row))).ToArray();
+            string[] rows = shownRows();
             Assert.Equal(SavedList.Select(line => string.Join(",", line.Split(',').Take(7))), rows);
 
             path.Text = Path.Combine(Folder, "saved.txt");
@@ -86,7 +89,7 @@ namespace PriroDex.Tests
 
             Click(form, "ReLoad_button");
             Click(form, "ReLoad_button");
-            Assert.Equal(rows, Enumerable.Range(0, list.Items.Count).Select(row => string.Join(",", Row(form, row))));
+            Assert.Equal(rows, shownRows());
         }
     }
 }
