@@ -908,7 +908,7 @@ namespace 测试程序
 
 
         /// <summary>
-        /// Thread entry for command-line export. It runs the export only once per finished scan.
+        /// Command-line export. It runs the export only once per finished scan.
         /// </summary>
         public void cmd_create_font(object str_test)
         {
@@ -3395,8 +3395,8 @@ namespace 测试程序
         /// <summary>
         /// Writes the font file in three temporary parts and then joins them. The header is 64
         /// bytes plus 8 bytes per area. The index holds 3 bytes per code of every area. The glyph
-        /// records follow the index. Runs on a worker thread started by button_Save_FontLib_Click,
-        /// and requires a finished scan.
+        /// records follow the index. Started by button_Save_FontLib_Click, and requires a finished
+        /// scan.
         /// </summary>
         private void fontlib_output(object str_test)
         {
@@ -3741,8 +3741,7 @@ namespace 测试程序
             else
             {
                 ButtonEnable(false);
-                Thread th1 = new Thread(fontlib_output);
-                th1.Start();
+                fontlib_output(null);
             }
         }
 
@@ -3882,7 +3881,7 @@ namespace 测试程序
         }
 
         /// <summary>
-        /// Runs on a worker thread. It fills UCS2_Big_Auto group by group (replacement 0x7F, user
+        /// Fills UCS2_Big_Auto group by group (replacement 0x7F, user
         /// library, ASCII, GB2312, UNICODE ranges) and scans each group after it is added. The
         /// order matters, because GetStyleSize relies on each group's start/end positions in this
         /// array.
@@ -4064,8 +4063,7 @@ namespace 测试程序
                 // cmd_create_font to go ahead.
                 if (cmd_info.font_cmd_call)
                 {
-                    Thread th1 = new Thread(cmd_create_font);
-                    th1.Start();
+                    cmd_create_font(null);
                 }
                 else
                 {
@@ -4207,11 +4205,7 @@ namespace 测试程序
             fontinfo.height = 0x00;
             fontinfo.width_gb2312 = 0x00;
             fontinfo.height_gb2312 = 0x00;
-            // Worker threads update controls directly, and this turns off the cross-thread check
-            // that would otherwise throw.
-            Control.CheckForIllegalCrossThreadCalls = false;
-            Thread th1 = new Thread(scan_fontlib);
-            th1.Start();
+            scan_fontlib(null);
         }
 
         private void button6_Click_1(object sender, EventArgs e)
