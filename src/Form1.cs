@@ -3520,117 +3520,122 @@ namespace 测试程序
 
             progressBar1.Maximum = Get_Length(strat_area, end_area, area_cnt);
 
-            for (int i = 0; i < area_cnt; i++)
+            try
             {
-                // Area record: start code, end code, and the 32-bit file offset of the area's
-                // first index entry, all little-endian.
-                header[0x00] = (byte) (strat_area[i] & 0x00FF);
-                header[0x01] = (byte) (((strat_area[i]) & 0xFF00) >> 8);
-                header[0x02] = (byte) (end_area[i] & 0x00FF);
-                header[0x03] = (byte) (((end_area[i]) & 0xFF00) >> 8);
-                header[0x04] = (byte) (((bitmap_offset)) & 0x00FF);
-                header[0x05] = (byte) ((bitmap_offset & 0xFF00) >> 8);
-                header[0x06] = (byte) (((bitmap_offset) & 0x00FF0000) >> 16);
-                header[0x07] = (byte) (((bitmap_offset) & 0xFF000000) >> 24);
-                bw_header.Write(header, 0, 8);
-
-                for (int j = strat_area[i]; j <= end_area[i]; j++)
+                for (int i = 0; i < area_cnt; i++)
                 {
-                    if (unicode_table[j] == 0x01)
+                    // Area record: start code, end code, and the 32-bit file offset of the area's
+                    // first index entry, all little-endian.
+                    header[0x00] = (byte) (strat_area[i] & 0x00FF);
+                    header[0x01] = (byte) (((strat_area[i]) & 0xFF00) >> 8);
+                    header[0x02] = (byte) (end_area[i] & 0x00FF);
+                    header[0x03] = (byte) (((end_area[i]) & 0xFF00) >> 8);
+                    header[0x04] = (byte) (((bitmap_offset)) & 0x00FF);
+                    header[0x05] = (byte) ((bitmap_offset & 0xFF00) >> 8);
+                    header[0x06] = (byte) (((bitmap_offset) & 0x00FF0000) >> 16);
+                    header[0x07] = (byte) (((bitmap_offset) & 0xFF000000) >> 24);
+                    bw_header.Write(header, 0, 8);
+
+                    for (int j = strat_area[i]; j <= end_area[i]; j++)
                     {
-                        Style_Size style;
-                        style = GetStyleSize((byte) ((j & 0xFF00) >> 8), (byte) (j & 0x00FF));
-
-
-                        // The order matters here. Rendering, circle removal, cropping and rotation
-                        // all come before ColorEdge and packing, and cropping also updates the
-                        // global minimum offsets used by ColorTwobit.
-                        Bitmap modBitmap = GenFontBitmap((byte) ((j & 0xFF00) >> 8), (byte) (j & 0xFF),
-                            fontinfo.extern_font,false);
-
-                        int isCircle = IsRemoveCircle((byte) ((j & 0xFF00) >> 8), (byte) (j & 0xFF));
-                        RotateFlipType rotateFlip=RotateFlipType.RotateNoneFlipNone;
-                        if (isCircle >= 0 && checkBox_delect_dashed_line.Checked)
+                        if (unicode_table[j] == 0x01)
                         {
-                            bitmapinfo.bitmap = RemoverCircle(modBitmap, style.font_style, style.font_size,
-                                isCircle, rotateFlip);
-                        }
+                            Style_Size style;
+                            style = GetStyleSize((byte) ((j & 0xFF00) >> 8), (byte) (j & 0x00FF));
 
-                        bitmapinfo = bitmap_fonts_remove_the_blank(
-                            (byte) ((j & 0xFF00) >> 8), (byte) (j & 0xFF),
-                            modBitmap);
-                        if (Rotate_font.SelectedIndex > 0)
-                        {
-                            rotateFlip = Rotate(ref bitmapinfo.bitmap);
-                        }
 
-                        bitmapinfo.bitmap =
-                            ColorEdge(bitmapinfo.bitmap, AllEdge, bitmapinfo.backend_threshold);
+                            // The order matters here. Rendering, circle removal, cropping and rotation
+                            // all come before ColorEdge and packing, and cropping also updates the
+                            // global minimum offsets used by ColorTwobit.
+                            Bitmap modBitmap = GenFontBitmap((byte) ((j & 0xFF00) >> 8), (byte) (j & 0xFF),
+                                fontinfo.extern_font,false);
 
-                        // For 90 and 270 degrees the stored width and height are taken swapped
-                        // from the rotated bitmap.
-                        if (rotateFlip== RotateFlipType.RotateNoneFlipNone ||rotateFlip== RotateFlipType.Rotate180FlipNone )
-                        {
-                            bitmapinfo.wight = bitmapinfo.bitmap.Width;
-                            bitmapinfo.height = bitmapinfo.bitmap.Height;
-                        }else
-                        {
-                            bitmapinfo.wight = bitmapinfo.bitmap.Height;
-                            bitmapinfo.height = bitmapinfo.bitmap.Width;
-                        }
+                            int isCircle = IsRemoveCircle((byte) ((j & 0xFF00) >> 8), (byte) (j & 0xFF));
+                            RotateFlipType rotateFlip=RotateFlipType.RotateNoneFlipNone;
+                            if (isCircle >= 0 && checkBox_delect_dashed_line.Checked)
+                            {
+                                bitmapinfo.bitmap = RemoverCircle(modBitmap, style.font_style, style.font_size,
+                                    isCircle, rotateFlip);
+                            }
+
+                            bitmapinfo = bitmap_fonts_remove_the_blank(
+                                (byte) ((j & 0xFF00) >> 8), (byte) (j & 0xFF),
+                                modBitmap);
+                            if (Rotate_font.SelectedIndex > 0)
+                            {
+                                rotateFlip = Rotate(ref bitmapinfo.bitmap);
+                            }
+
+                            bitmapinfo.bitmap =
+                                ColorEdge(bitmapinfo.bitmap, AllEdge, bitmapinfo.backend_threshold);
+
+                            // For 90 and 270 degrees the stored width and height are taken swapped
+                            // from the rotated bitmap.
+                            if (rotateFlip== RotateFlipType.RotateNoneFlipNone ||rotateFlip== RotateFlipType.Rotate180FlipNone )
+                            {
+                                bitmapinfo.wight = bitmapinfo.bitmap.Width;
+                                bitmapinfo.height = bitmapinfo.bitmap.Height;
+                            }else
+                            {
+                                bitmapinfo.wight = bitmapinfo.bitmap.Height;
+                                bitmapinfo.height = bitmapinfo.bitmap.Width;
+                            }
                         
 
 
 
-                        // A 1x1 glyph at offset 0,0 is what cropping leaves for an empty glyph. It
-                        // gets a zero index entry and no record, so a zero offset means "no
-                        // glyph".
-                        if (bitmapinfo.x_offset == 0 && bitmapinfo.y_offset == 0 && bitmapinfo.wight == 1 &&
-                            bitmapinfo.height == 1)
+                            // A 1x1 glyph at offset 0,0 is what cropping leaves for an empty glyph. It
+                            // gets a zero index entry and no record, so a zero offset means "no
+                            // glyph".
+                            if (bitmapinfo.x_offset == 0 && bitmapinfo.y_offset == 0 && bitmapinfo.wight == 1 &&
+                                bitmapinfo.height == 1)
+                            {
+                                Console.WriteLine("Area_code = 0x{0:X2} bit_code = 0x{1:X2}\n",
+                                    (byte) ((j & 0xFF00) >> 8), (byte) (j & 0xFF));
+                                dat_to[0] = 0x00;
+                                dat_to[1] = 0x00;
+                                dat_to[2] = 0x00;
+                                bw_index.Write(dat_to, 0, 3);
+                            }
+                            else
+                            {
+                                // The index entry is the 24-bit little-endian absolute offset of this
+                                // record. Offsets of 16 MiB or more do not fit in it.
+                                allwen = ColorTwobit(bitmapinfo, bw_bitmap, j,
+                                    style,isCircle);
+                                dat_to[0] = (byte) exactly_offset;
+                                dat_to[1] = (byte) (exactly_offset >> 8);
+                                dat_to[2] = (byte) (exactly_offset >> 16);
+                                bw_index.Write(dat_to, 0, 3);
+                                // Advance by the full record length, including the 6-byte prefix that
+                                // ColorTwobit writes.
+                                exactly_offset = exactly_offset + allwen;
+                                offset_en++;
+                            }
+                        }
+                        else
                         {
-                            Console.WriteLine("Area_code = 0x{0:X2} bit_code = 0x{1:X2}\n",
-                                (byte) ((j & 0xFF00) >> 8), (byte) (j & 0xFF));
-                            dat_to[0] = 0x00;
+                            dat_to[0] = 0x0;
                             dat_to[1] = 0x00;
                             dat_to[2] = 0x00;
                             bw_index.Write(dat_to, 0, 3);
                         }
-                        else
-                        {
-                            // The index entry is the 24-bit little-endian absolute offset of this
-                            // record. Offsets of 16 MiB or more do not fit in it.
-                            allwen = ColorTwobit(bitmapinfo, bw_bitmap, j,
-                                style,isCircle);
-                            dat_to[0] = (byte) exactly_offset;
-                            dat_to[1] = (byte) (exactly_offset >> 8);
-                            dat_to[2] = (byte) (exactly_offset >> 16);
-                            bw_index.Write(dat_to, 0, 3);
-                            // Advance by the full record length, including the 6-byte prefix that
-                            // ColorTwobit writes.
-                            exactly_offset = exactly_offset + allwen;
-                            offset_en++;
-                        }
-                    }
-                    else
-                    {
-                        dat_to[0] = 0x0;
-                        dat_to[1] = 0x00;
-                        dat_to[2] = 0x00;
-                        bw_index.Write(dat_to, 0, 3);
-                    }
 
-                    // Keeps bitmap_offset pointing at the next index slot. After the last code of
-                    // an area it equals the next area's first index position.
-                    bitmap_offset = bitmap_offset + 3;
-                    progressBar1.Value++;
+                        // Keeps bitmap_offset pointing at the next index slot. After the last code of
+                        // an area it equals the next area's first index position.
+                        bitmap_offset = bitmap_offset + 3;
+                        progressBar1.Value++;
+                    }
                 }
             }
-
-            // The temporary files must be closed before they are reopened for reading and joined
-            // below.
-            bitmapfs.Close();
-            indexfs.Close();
-            headerfs.Close();
+            finally
+            {
+                // The temporary files must be closed before they are reopened for reading and
+                // joined below, and when a glyph fails to render, so none is left open.
+                bitmapfs.Close();
+                indexfs.Close();
+                headerfs.Close();
+            }
             FileStream allfs;
             try
             {
