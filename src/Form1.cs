@@ -5187,21 +5187,23 @@ namespace 测试程序
         private int[] GetAdvanceX(uint unicode, int fontSize, string fontPath )
         {
             int[] values = new int[5];
-            Library library = new Library();
-            SaveFile saveFile = new SaveFile();
-            string fullPath = saveFile.GetAbsolutePath(fontPath, Application.ExecutablePath);
-            Face face = new Face(library, fullPath);
-            //设置字符大小
-            uint charIndex = face.GetCharIndex(unicode);
-            face.SetCharSize((Fixed26Dot6) fontSize, (Fixed26Dot6) 0, 96, 0); // 字体大小和 DPI
-            face.LoadGlyph(charIndex, LoadFlags.Default, LoadTarget.Normal);
+            using (Library library = new Library())
+            {
+                SaveFile saveFile = new SaveFile();
+                string fullPath = saveFile.GetAbsolutePath(fontPath, Application.ExecutablePath);
+                Face face = new Face(library, fullPath);
+                //设置字符大小
+                uint charIndex = face.GetCharIndex(unicode);
+                face.SetCharSize((Fixed26Dot6) fontSize, (Fixed26Dot6) 0, 96, 0); // 字体大小和 DPI
+                face.LoadGlyph(charIndex, LoadFlags.Default, LoadTarget.Normal);
             
-            values[0] = (int)face.Glyph.Advance.X;
-            values[1] = (int)face.Glyph.Metrics.Width;
-            values[2] = (int)face.Glyph.Metrics.Height;
-            values[3] = (int)face.Glyph.Metrics.HorizontalBearingX;
+                values[0] = (int)face.Glyph.Advance.X;
+                values[1] = (int)face.Glyph.Metrics.Width;
+                values[2] = (int)face.Glyph.Metrics.Height;
+                values[3] = (int)face.Glyph.Metrics.HorizontalBearingX;
         
-            return values;
+                return values;
+            }
         }
         /// <summary>
         /// Returns only the left bearing, with the same size and dpi as GetAdvanceX. Callers treat
@@ -5210,18 +5212,20 @@ namespace 测试程序
         private int GetXoffset(uint unicode, int fontSize, string fontPath )
         {
             int values=0;
-            Library library = new Library();
-            SaveFile saveFile = new SaveFile();
-            string fullPath = saveFile.GetAbsolutePath(fontPath, Application.ExecutablePath);
-            Face face = new Face(library, fullPath);
-            //设置字符大小
-            uint charIndex = face.GetCharIndex(unicode);
-            face.SetCharSize((Fixed26Dot6) fontSize, (Fixed26Dot6) 0, 96, 0); // 字体大小和 DPI
-            face.LoadGlyph(charIndex, LoadFlags.Default, LoadTarget.Normal);
+            using (Library library = new Library())
+            {
+                SaveFile saveFile = new SaveFile();
+                string fullPath = saveFile.GetAbsolutePath(fontPath, Application.ExecutablePath);
+                Face face = new Face(library, fullPath);
+                //设置字符大小
+                uint charIndex = face.GetCharIndex(unicode);
+                face.SetCharSize((Fixed26Dot6) fontSize, (Fixed26Dot6) 0, 96, 0); // 字体大小和 DPI
+                face.LoadGlyph(charIndex, LoadFlags.Default, LoadTarget.Normal);
 
-            values = (int)face.Glyph.Metrics.HorizontalBearingX;
+                values = (int)face.Glyph.Metrics.HorizontalBearingX;
 
-            return values;
+                return values;
+            }
         }
         
         /// <summary>
@@ -5231,64 +5235,66 @@ namespace 测试程序
         /// </summary>
         private Bitmap GetBmp( int fontSize,string fontPath, int mode)
         {
-            Library library = new Library();
-            Face face =null;
-            uint unicode=0x0000;
-            SaveFile saveFile = new SaveFile();
-            string fullPath = fontPath;
-            if (fontPath.IndexOf(@".\") != -1)
+            using (Library library = new Library())
             {
-                fullPath = saveFile.GetAbsolutePath(fontPath, Application.ExecutablePath);
-            }else
-            {
-                fullPath=GetFontFileName(fontPath);
-                if (fullPath=="")
+                Face face =null;
+                uint unicode=0x0000;
+                SaveFile saveFile = new SaveFile();
+                string fullPath = fontPath;
+                if (fontPath.IndexOf(@".\") != -1)
+                {
+                    fullPath = saveFile.GetAbsolutePath(fontPath, Application.ExecutablePath);
+                }else
+                {
+                    fullPath=GetFontFileName(fontPath);
+                    if (fullPath=="")
+                    {
+                        return null;
+                    }
+                }
+          
+           
+                try
+                {
+                    face = new Face(library, fullPath); 
+                }
+                catch (Exception ex)
                 {
                     return null;
                 }
-            }
-          
-           
-            try
-            {
-                face = new Face(library, fullPath); 
-            }
-            catch (Exception ex)
-            {
-                return null;
-            }
 
-            if (mode == 0)
-            {
-                unicode = 0x1035;
-            }
-            else if (mode == 1)
-            {
-                unicode = 0x0e31;
-            }
-            else if (mode == 2)
-            {
-                unicode =0x0900;
-            }
-            else if (mode == 3)
-            {
-                unicode =0x05b0;
-            }
-            else
-            {
-                return null;
-            }
-            //设置字符大小
-            uint charIndex = face.GetCharIndex(unicode);
-            if (charIndex == 0x0000)
-            {
-                return null;
-            }
-            face.SetCharSize((Fixed26Dot6) fontSize, (Fixed26Dot6) 0, 96, 0); // 字体大小和 DPI
-            face.LoadGlyph(charIndex, LoadFlags.Default, LoadTarget.Normal);
-            face.Glyph.RenderGlyph(RenderMode.Lcd);
+                if (mode == 0)
+                {
+                    unicode = 0x1035;
+                }
+                else if (mode == 1)
+                {
+                    unicode = 0x0e31;
+                }
+                else if (mode == 2)
+                {
+                    unicode =0x0900;
+                }
+                else if (mode == 3)
+                {
+                    unicode =0x05b0;
+                }
+                else
+                {
+                    return null;
+                }
+                //设置字符大小
+                uint charIndex = face.GetCharIndex(unicode);
+                if (charIndex == 0x0000)
+                {
+                    return null;
+                }
+                face.SetCharSize((Fixed26Dot6) fontSize, (Fixed26Dot6) 0, 96, 0); // 字体大小和 DPI
+                face.LoadGlyph(charIndex, LoadFlags.Default, LoadTarget.Normal);
+                face.Glyph.RenderGlyph(RenderMode.Lcd);
 
-            return face.Glyph.Bitmap.ToGdipBitmap();
+                return face.Glyph.Bitmap.ToGdipBitmap();
+            }
         }
 
 

@@ -78,7 +78,7 @@ namespace SharpFont
         }
     }
 
-    public class Library
+    public class Library : IDisposable
     {
         internal readonly IntPtr Handle;
 
@@ -87,7 +87,13 @@ namespace SharpFont
             FT.Check(FT.FT_Init_FreeType(out Handle), "FT_Init_FreeType");
         }
 
-        // FT_Done_FreeType also frees every face opened with this library.
+        // FT_Done_FreeType also frees every face opened with this library, and closes its file.
+        public void Dispose()
+        {
+            FT.FT_Done_FreeType(Handle);
+            GC.SuppressFinalize(this);
+        }
+
         ~Library()
         {
             FT.FT_Done_FreeType(Handle);
