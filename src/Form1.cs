@@ -2959,11 +2959,11 @@ namespace 测试程序
         /// </summary>
         private static Bitmap sharp_temp(Bitmap sourceBitmap, Bitmap templateBitmap, bool isAdd = false)
         {
-            Mat source = BitmapConverter.ToMat(sourceBitmap);
-            source = source.CvtColor(ColorConversionCodes.BGRA2BGR);
+            Mat sourceBgra = BitmapConverter.ToMat(sourceBitmap);
+            Mat source = sourceBgra.CvtColor(ColorConversionCodes.BGRA2BGR);
             
-            Mat template = BitmapConverter.ToMat(templateBitmap);
-            template=template.CvtColor(ColorConversionCodes.BGRA2BGR);
+            Mat templateBgra = BitmapConverter.ToMat(templateBitmap);
+            Mat template=templateBgra.CvtColor(ColorConversionCodes.BGRA2BGR);
             Mat result = new Mat();
             Cv2.MatchTemplate(source, template, result, TemplateMatchModes.CCoeffNormed);
             double minVal, maxVal;
@@ -3005,6 +3005,8 @@ namespace 测试程序
             result.Dispose();
             source.Dispose();
             template.Dispose();
+            sourceBgra.Dispose();
+            templateBgra.Dispose();
              GC.Collect();
              GC.WaitForPendingFinalizers();
             
