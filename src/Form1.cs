@@ -4110,8 +4110,8 @@ namespace 测试程序
         }
 
         /// <summary>
-        /// Rebuilds all range settings from the list rows and starts a scan on a worker thread. Row
-        /// columns: 0 type, 1 start, 2 end, 3 font, 4 size, 5 spacing, 6 threshold.
+        /// Rebuilds all range settings from the list rows and runs a scan. Row columns: 0 type,
+        /// 1 start, 2 end, 3 font, 4 size, 5 spacing, 6 threshold.
         /// </summary>
         private void button5_Click(object sender, EventArgs e)
         {
