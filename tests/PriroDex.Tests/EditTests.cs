@@ -60,9 +60,9 @@ namespace PriroDex.Tests
         }
 
         [Fact]
-        public void StartEditIsCheckedAgainstAnEndFrom0x8000() => Run("EditTests.StartEdit");
+        public void BoundEditsAreCheckedWithCodesFrom0x8000() => Run("EditTests.BoundEdits");
 
-        private static void StartEdit(Form form)
+        private static void BoundEdits(Form form)
         {
             Find<ComboBox>(form, "Area_start").SelectedIndex = 0x4E00;
             Find<ComboBox>(form, "Area_end").SelectedIndex = 0x9FA5;
@@ -78,6 +78,11 @@ namespace PriroDex.Tests
             Raise(Editor<TextBox>(form), "OnLostFocus", EventArgs.Empty);
             WaitForMessage("选择起始区域大于结束区域");
             Assert.Equal("0x5000", Row(form, 0)[1]);
+
+            ClickCell(form, 0, 2);
+            Editor<TextBox>(form).Text = "0x9000";
+            Raise(Editor<TextBox>(form), "OnLostFocus", EventArgs.Empty);
+            Assert.Equal("0x9000", Row(form, 0)[2]);
         }
     }
 }
