@@ -697,7 +697,6 @@ namespace 测试程序
             
 
             comboBox_CodeMode.SelectedIndex = 0;
-            string y = comboBox_CodeMode.Text;
             numericUpDown_Font_Size.Value = 21;
             fontinfo.wight = 0x00;
             fontinfo.height = 0x00;
@@ -1142,10 +1141,8 @@ namespace 测试程序
             
             List<int> allUnicode=new List<int>();
 
-            System.Drawing.Font p = Load_button.Font;
     
             ICollection<System.Windows.Media.FontFamily> families = System.Windows.Media.Fonts.GetFontFamilies(fileInfo.FullName);
-            System.Drawing.Font p1 = Load_button.Font;
             //遍历字体
             foreach (var family in families)
             {
@@ -1731,7 +1728,6 @@ namespace 测试程序
             if (!test_en)
             {
                 style = GetStyleSize(Areacode, Bitcode);
-                SaveFile sf1 = new SaveFile();
                 if (style.font_style.IndexOf(@".\") != -1 || style.font_style.IndexOf(@"..\") != -1)
                 {
                     IsPath = true;
@@ -3516,7 +3512,6 @@ namespace 测试程序
             // below. The full 64-byte header has already been written before that reuse.
             bw_header.Write(header, 0, 64);
             int allwen = 0x00;
-            int offset_en = 0;
 
             progressBar1.Value = 0;
 
@@ -3612,7 +3607,6 @@ namespace 测试程序
                                 // Advance by the full record length, including the 6-byte prefix that
                                 // ColorTwobit writes.
                                 exactly_offset = exactly_offset + allwen;
-                                offset_en++;
                             }
                         }
                         else
@@ -3948,7 +3942,6 @@ namespace 测试程序
             if ((gb2312_font.gb2312_info || gb2312_font.gb2312_nomal) && IsSupport)
             {
                 ushort tmp;
-                SaveFile sf = new SaveFile();
 
                 // The GB2312 full set covers 7614 codes and the common set 3760. The common set is
                 // only used when the full set is off.
@@ -5109,9 +5102,6 @@ namespace 测试程序
         /// </summary>
         private void CreatedUnicodeTxt(string pathName)
         {
-#pragma warning disable IDE1006 // 命名样式
-            SaveFile sf=new SaveFile();
-#pragma warning restore IDE1006 // 命名样式
             string path = @".\" + pathName + ".txt";
             string result = "";
             for (int i = 0, flag = 0; i < unicode_table.Length; i++)
