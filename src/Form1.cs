@@ -1630,7 +1630,7 @@ namespace 测试程序
                 }
             }
 
-            int index = (((int) Areacode << 8) | (int) Bitcode);
+            int index = ((Areacode << 8) | Bitcode);
             if (unicode_font.unicode_count > 0)
             {
                 int start = 0;
@@ -2285,7 +2285,7 @@ namespace 测试程序
                     {
                         if (Ucode > 0x2f && Ucode <= 0x3b)
                         {
-                            bitmapinfo.x_offset = (int) (fontinfo.width_ascii - bitmapinfo.wight) / 2;
+                            bitmapinfo.x_offset = (fontinfo.width_ascii - bitmapinfo.wight) / 2;
                         }
                         else
                         {
@@ -3132,7 +3132,7 @@ namespace 测试程序
                 bitmapinfo.bitmap = ColorEdge(bitmapinfo.bitmap, AllEdge);
                 bitmapinfo.wight = bitmapinfo.bitmap.Width;
                 bitmapinfo.height = bitmapinfo.bitmap.Height;
-                ColorTwobit_show(bitmapinfo, (int) ((Areacode << 8) | Bitcode), 0x00, 0);
+                ColorTwobit_show(bitmapinfo, ((Areacode << 8) | Bitcode), 0x00, 0);
             }
 
             if (Rotate_font.SelectedIndex != 0)
@@ -3147,7 +3147,7 @@ namespace 测试程序
                 bitmapinfo.bitmap = ColorEdge(bitmapinfo.bitmap, AllEdge);
                 bitmapinfo.wight = bitmapinfo.bitmap.Width;
                 bitmapinfo.height = bitmapinfo.bitmap.Height;
-                ColorTwobit_show(bitmapinfo.bitmap, 0x00, (int) ((Areacode << 8) | Bitcode),0);
+                ColorTwobit_show(bitmapinfo.bitmap, 0x00, ((Areacode << 8) | Bitcode),0);
             }
             
             pictureBox_Font.Image = bitmapinfo.bitmap;
@@ -4423,7 +4423,7 @@ namespace 测试程序
             ListViewItem.ListViewSubItem subitem_temp1 = null;
 
             /*得到当前行下子框控件*/
-            subitem_temp1 = (ListViewItem.ListViewSubItem) listView1.Items[item_idx].SubItems[box_idx + 1];
+            subitem_temp1 = listView1.Items[item_idx].SubItems[box_idx + 1];
 
             string str = box.Text;
             string tmps = subitem_temp1.Text;
@@ -4432,14 +4432,14 @@ namespace 测试程序
             {
                 if (box_idx == 0)
                 {
-                    subitem_temp = (ListViewItem.ListViewSubItem) listView1.Items[item_idx].SubItems[box_idx + 2];
+                    subitem_temp = listView1.Items[item_idx].SubItems[box_idx + 2];
                     item2 = Convert.ToInt32(str, 16);
 
                     item1 = Convert.ToInt32(subitem_temp.Text, 16);
                 }
                 else if (box_idx == 1)
                 {
-                    subitem_temp = (ListViewItem.ListViewSubItem) listView1.Items[item_idx].SubItems[box_idx];
+                    subitem_temp = listView1.Items[item_idx].SubItems[box_idx];
 
                     item2 = Convert.ToInt32(subitem_temp.Text, 16);
 
@@ -4823,7 +4823,7 @@ namespace 测试程序
                      return inBitmap;
                 }
 
-                newSize = new Point((int) EmptyLeft, (int) EmptyTop);
+                newSize = new Point(EmptyLeft, EmptyTop);
                 Graphics graph = Graphics.FromImage(result);
 
                 RectangleF newRect = new RectangleF(0f, 0f, result.Width, result.Height);
