@@ -951,8 +951,8 @@ namespace 测试程序
             int end_addr = 0;
             // strat_area and end_area hold at most 256 areas, so area_cnt can never exceed that
             // without overrunning these arrays.
-            Array.Clear(strat_area, 0, 256);
-            Array.Clear(end_area, 0, 256);
+            Array.Clear(strat_area, 0, strat_area.Length);
+            Array.Clear(end_area, 0, end_area.Length);
             int j = 0;
 
             for (i = 0; i < unicode_table.Length; i++)
@@ -3510,7 +3510,7 @@ namespace 测试程序
 
             // Bytes 0..7 of this array are reused as the 8-byte area record buffer in the loop
             // below. The full 64-byte header has already been written before that reuse.
-            bw_header.Write(header, 0, 64);
+            bw_header.Write(header, 0, header.Length);
             int allwen = 0x00;
 
             progressBar1.Value = 0;
@@ -3929,7 +3929,7 @@ namespace 测试程序
                 Console.WriteLine("num_index = {0}", num_index);
                 ascii_info.ascii_start = (ushort) (num_index);
                 // Adds all 96 codes from 0x20 to 0x7F. ascii_end is exclusive.
-                for (byte i = 0; i < 96; i++)
+                for (byte i = 0; i < UCS2_ASCII.Length; i++)
                 {
                     UCS2_Big_Auto[num_index++] = UCS2_ASCII[i];
                 }
@@ -4636,12 +4636,9 @@ namespace 测试程序
             }
         }
 
-        /// <summary>
-        /// Key code 46 is Delete.
-        /// </summary>
         private void listView1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 46)
+            if (e.KeyCode == Keys.Delete)
             {
                 DeleteFieldButton_Click(sender, e);
             }
