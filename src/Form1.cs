@@ -909,7 +909,7 @@ namespace 测试程序
         /// <summary>
         /// Command-line export. It runs the export only once per finished scan.
         /// </summary>
-        public void cmd_create_font(object str_test)
+        public void cmd_create_font()
         {
             if (cmd_info.font_scan_done)
             {
@@ -3396,7 +3396,7 @@ namespace 测试程序
         /// records follow the index. Started by button_Save_FontLib_Click, and requires a finished
         /// scan.
         /// </summary>
-        private void fontlib_output(object str_test)
+        private void fontlib_output()
         {
             // The areas are recomputed here, so the export always matches the codes collected by
             // the last scan.
@@ -3742,7 +3742,7 @@ namespace 测试程序
             else
             {
                 ButtonEnable(false);
-                fontlib_output(null);
+                fontlib_output();
             }
         }
 
@@ -3887,7 +3887,7 @@ namespace 测试程序
         /// order matters, because GetStyleSize relies on each group's start/end positions in this
         /// array.
         /// </summary>
-        private void scan_fontlib(object str_test)
+        private void scan_fontlib()
         {
             Console.WriteLine("start......");
             Array.Clear(GB2312_table, 0, GB2312_table.Length);
@@ -4063,7 +4063,7 @@ namespace 测试程序
                 // cmd_create_font to go ahead.
                 if (cmd_info.font_cmd_call)
                 {
-                    cmd_create_font(null);
+                    cmd_create_font();
                 }
                 else
                 {
@@ -4205,7 +4205,7 @@ namespace 测试程序
             fontinfo.height = 0x00;
             fontinfo.width_gb2312 = 0x00;
             fontinfo.height_gb2312 = 0x00;
-            scan_fontlib(null);
+            scan_fontlib();
         }
 
         private void button6_Click_1(object sender, EventArgs e)
