@@ -1949,7 +1949,7 @@ namespace 测试程序
         /// adv_w comes before ucode.
         /// </summary>
         private int ColorTwobit_show(
-            Bitmap bitmapinfo, int adv_w, int ucode,int X)
+            Bitmap bitmap, int adv_w, int ucode,int X)
         {
             byte[] converbitmap;
             int totalBytes = 0x00;
@@ -1959,19 +1959,19 @@ namespace 测试程序
 
             if (comboBox1.SelectedIndex == 0)
             {
-                totalBytes = (bitmapinfo.Width * bitmapinfo.Height + 7) >> 3;
+                totalBytes = (bitmap.Width * bitmap.Height + 7) >> 3;
             }
             else if (comboBox1.SelectedIndex == 1)
             {
-                totalBytes = (bitmapinfo.Width * bitmapinfo.Height + 3) >> 2;
+                totalBytes = (bitmap.Width * bitmap.Height + 3) >> 2;
             }
             else if (comboBox1.SelectedIndex == 2)
             {
-                totalBytes = (bitmapinfo.Width * bitmapinfo.Height + 1) >> 1;
+                totalBytes = (bitmap.Width * bitmap.Height + 1) >> 1;
             }
             else if (comboBox1.SelectedIndex == 3)
             {
-                totalBytes = bitmapinfo.Width * bitmapinfo.Height;
+                totalBytes = bitmap.Width * bitmap.Height;
             }
 
             converbitmap = new byte[totalBytes];
@@ -1981,11 +1981,11 @@ namespace 测试程序
             bytenum = 0;
             bitshift = 0;
 
-            for (int i = 0; i < bitmapinfo.Height; i++)
+            for (int i = 0; i < bitmap.Height; i++)
             {
-                for (x = 0; x < bitmapinfo.Width; x++)
+                for (x = 0; x < bitmap.Width; x++)
                 {
-                    Color c = bitmapinfo.GetPixel(x, i);
+                    Color c = bitmap.GetPixel(x, i);
                     if (comboBox1.SelectedIndex == 0)
                     {
                         int code = ColorToOnebit(c);
@@ -2033,8 +2033,8 @@ namespace 测试程序
 
             String check_en = "未扫描  ";
             var str = BytesToStringC(converbitmap);
-            String textstr = check_en + "w = 0x" + string.Format("{0:X2},", bitmapinfo.Width) + "  h = 0x" +
-                             string.Format("{0:X2}", bitmapinfo.Height) + "  des x = " + string.Format("{0}", X) +
+            String textstr = check_en + "w = 0x" + string.Format("{0:X2},", bitmap.Width) + "  h = 0x" +
+                             string.Format("{0:X2}", bitmap.Height) + "  des x = " + string.Format("{0}", X) +
                              " adv_w = 0x" + string.Format("{0:X2}\r\n", adv_w);
             fnt_info.Text = "字体预览信息:\r\n" + textstr + "data = {\r\n" + str + "\r\n}";
 
@@ -4468,8 +4468,8 @@ namespace 测试程序
 
             if (listView1.Items[item_idx].Text == "自定义")
             {
-                string end_index = listView1.Items[item_idx].SubItems[1].Text;
-                int index = _fontLibrary.IndexOf(end_index);
+                string libraryName = listView1.Items[item_idx].SubItems[1].Text;
+                int index = _fontLibrary.IndexOf(libraryName);
                 if (box_idx == 2)
                 {
                     _fontLibrary[index].FontStyle = str;
@@ -4519,8 +4519,8 @@ namespace 测试程序
                             listView1.Items[item_idx].SubItems[box_idx].Text = numericUpDown.Value.ToString();
                             if (listView1.Items[item_idx].Text == "自定义")
                             {
-                                string end_index = listView1.Items[item_idx].SubItems[1].Text;
-                                int index = _fontLibrary.IndexOf(end_index);
+                                string libraryName = listView1.Items[item_idx].SubItems[1].Text;
+                                int index = _fontLibrary.IndexOf(libraryName);
                                 if (box_idx == 4)
                                 {
                                      _fontLibrary[index].FontSize = (int)numericUpDown.Value;
@@ -4651,7 +4651,7 @@ namespace 测试程序
         public void load_txt()
         {
             Array.Clear(user_table, 0, user_table.Length);
-            string initialDirectory = "";
+            string libraryPath = "";
 #pragma warning disable CA1034 // 不要嵌套类型
             try
             {
@@ -4660,15 +4660,15 @@ namespace 测试程序
                 openFileDialog.Title = "选择自定义字库文件";
 
                 openFileDialog.ShowDialog();
-                initialDirectory = openFileDialog.FileName;
-                if (initialDirectory == "")
+                libraryPath = openFileDialog.FileName;
+                if (libraryPath == "")
                 {
                     return;
                 }
 
                 int user_space = (int) Spacing_numericUpDown.Value;
                 int user_th = Convert.ToInt16(comboBox2.Text);
-                _fontLibrary.Add(initialDirectory, (int) numericUpDown_Font_Size.Value, comboBox_Font_text.Text,
+                _fontLibrary.Add(libraryPath, (int) numericUpDown_Font_Size.Value, comboBox_Font_text.Text,
                     user_space, user_th);
                 user_table = _fontLibrary.GetUnicodes();
                 user_info.user_len = user_table.Length;
@@ -4682,7 +4682,7 @@ namespace 测试程序
 
             listView1.BeginUpdate();
             string[] tem = new string[6];
-            tem[0] = Path.GetFileNameWithoutExtension(initialDirectory);
+            tem[0] = Path.GetFileNameWithoutExtension(libraryPath);
             tem[1] = @"/";
             tem[2] = comboBox_Font_text.Text;
             tem[3] = numericUpDown_Font_Size.Text;
